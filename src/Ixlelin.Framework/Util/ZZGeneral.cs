@@ -1,0 +1,32 @@
+using System;
+using System.Configuration;
+using System.Text;
+using System.Web;
+
+namespace Ixlelin.Framework.Util
+{
+	public class ZZGeneral
+	{
+		public static string Base64Encoder(string cText)
+		{
+			return Convert.ToBase64String(Encoding.UTF8.GetBytes(cText));
+		}
+
+		/// The value of the current request's field (query string, then form); "" when absent.
+		public static string XRequest(string cName)
+		{
+			HttpContext objContext = HttpContext.Current;
+			if (objContext == null)
+			{
+				return "";
+			}
+			return objContext.Request.QueryString[cName] ?? objContext.Request.Form[cName] ?? "";
+		}
+
+		/// The database: the appSetting DbName of web.config.
+		public static string DbName()
+		{
+			return ConfigurationManager.AppSettings["DbName"] ?? "";
+		}
+	}
+}
