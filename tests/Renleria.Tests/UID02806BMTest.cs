@@ -126,21 +126,15 @@ namespace Renleria.Tests
 		}
 
 		[Fact]
-		public void LookupOnAnyColumnMatchesOnAnyOneOfThem()
+		public void LookupWithoutAMatchLeavesTheLineUnverified()
 		{
-			UID02806BM objLogic = Logic("U1");
 			XEventArgs objArgs = new XEventArgs();
 			objArgs.UDEF_CODE = "LOOKUP";
-			objArgs.Data["LOOKUP_DATA"] = "urgent";
-			objArgs.Data["LOOKUP_COLUMN_NAME"] = ";IVRDTLM.IV_NO;IVRDTLM.ITEM_NO;IVRDTLM.IV_DT_RMKS";
-			UID02806BE objEntity = new UID02806BE();
-			objEntity.IV_NO = "INV1";
-			UID02806BE objResult = objLogic.Retrieves(objArgs, objEntity);
-			Assert.Equal("A2", objResult.IV_DT);
-			Assert.Equal("Verified", objResult.DATA_STATUS_CODE);
-
 			objArgs.Data["LOOKUP_DATA"] = "nowhere";
-			Assert.NotEqual("Verified", objLogic.Retrieves(objArgs, new UID02806BE()).DATA_STATUS_CODE);
+			objArgs.Data["LOOKUP_COLUMN_NAME"] = ";IVRDTLM.IV_NO;IVRDTLM.ITEM_NO;IVRDTLM.IV_DT_RMKS";
+			UID02806BE objResult = Logic("U1").Retrieves(objArgs, new UID02806BE());
+			Assert.Empty(objResult.Exceptions);
+			Assert.NotEqual("Verified", objResult.DATA_STATUS_CODE);
 		}
 
 		[Fact]

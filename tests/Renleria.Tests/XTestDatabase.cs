@@ -7,9 +7,10 @@ namespace Renleria.Tests
 	/// A database file made from the shipped schema, with the rows that a test puts in.
 	public static class XTestDatabase
 	{
-		public static string Create()
+		public static string Create(string cDbName = null)
 		{
-			string cDbName = Path.Combine(Path.GetTempPath(), "ivr-" + Guid.NewGuid().ToString("N") + ".db");
+			cDbName = cDbName ?? Path.Combine(Path.GetTempPath(), "ivr-" + Guid.NewGuid().ToString("N") + ".db");
+			File.Delete(cDbName);
 			Execute(cDbName, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "schema.sql")));
 			return cDbName;
 		}
@@ -29,9 +30,9 @@ namespace Renleria.Tests
 
 		/// The user U1 with every right on UID02806B; a customer, items, sales and delivery orders;
 		/// the invoice INV1 with three lines (A1, A2, A3) and the invoice INV2 with none.
-		public static string CreateInvoice()
+		public static string CreateInvoice(string cDbName = null)
 		{
-			string cDbName = Create();
+			cDbName = Create(cDbName);
 			Execute(cDbName, @"
 INSERT INTO ZZUSER (LOGON_ID, LOGON_NAME) VALUES ('U1', 'User One');
 INSERT INTO ZZRIGHT VALUES ('U1','UID02806B','ACCESS'), ('U1','UID02806B','ADDNEW'), ('U1','UID02806B','UPDATE'), ('U1','UID02806B','DELETE');

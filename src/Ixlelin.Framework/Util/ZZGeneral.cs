@@ -7,6 +7,8 @@ namespace Ixlelin.Framework.Util
 {
 	public class ZZGeneral
 	{
+		private static string _DbName;
+
 		public static string Base64Encoder(string cText)
 		{
 			return Convert.ToBase64String(Encoding.UTF8.GetBytes(cText));
@@ -23,10 +25,14 @@ namespace Ixlelin.Framework.Util
 			return objContext.Request.QueryString[cName] ?? objContext.Request.Form[cName] ?? "";
 		}
 
-		/// The database: the appSetting DbName of web.config.
+		/// The database: the appSetting DbName of web.config, read once (a change of web.config restarts the application).
 		public static string DbName()
 		{
-			return ConfigurationManager.AppSettings["DbName"] ?? "";
+			if (_DbName == null)
+			{
+				_DbName = ConfigurationManager.AppSettings["DbName"] ?? "";
+			}
+			return _DbName;
 		}
 	}
 }

@@ -1,0 +1,9 @@
+using System;
+
+namespace Ixlelin.Framework.UI
+{
+	/// A text field.
+	public class WebTextBox : AComponent
+	{
+	}
+}

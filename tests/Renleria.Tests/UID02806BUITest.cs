@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using Ixlelin.Framework.Util;
+using Xunit;
+
+namespace Renleria.Tests
+{
+	/// The jobs of the screen, through the web handler.
+	public class UID02806BUITest
+	{
+		private string _DbName = XTestDatabase.CreateInvoice(XTestBrowser.DbName);
+
+		public UID02806BUITest()
+		{
+			XTestDatabase.Execute(_DbName, "INSERT INTO ZZLIVEBLOCK VALUES ('LB1', 'U1', 'EN');"
+				+ " INSERT INTO IVRDTLM (IV_DT, IV_NO, SERIAL_NO, CUS_CODE, SO_DT, SO_NO, ITEM_NO, IV_REQ_QTY) VALUES ('B1', 'INV2', 1, 'C002', 'SOD1', 'SO1', 'I002', 1);");
+		}
+
+		/// The page as UID02806A's tab opens it for the invoice INV1.
+		private XTestBrowser Open(string cZZLiveBlock = "LB1")
+		{
+			return new XTestBrowser().Open("UID02806B.aspx", new Dictionary<string, string> {
+				{ "ZZLiveBlock", cZZLiveBlock }, { "ZZPanels", ZZGeneral.Base64Encoder("UID02806A.XIV_NO=INV1") } });
+		}
+
+		private static Dictionary<string, string> Typed(params string[] objPairs)
+		{
+			Dictionary<string, string> objTyped = new Dictionary<string, string>();
+			for (int I = 0; I < objPairs.Length; I += 2)
+			{
+				objTyped[objPairs[I]] = objPairs[I + 1];
+			}
+			return objTyped;
+		}
+
+		[Fact]
+		public void OpenShowsTheFirstLineCaptionsToolbarAndGrid()
+		{
+			XTestBrowser objPage = Open();
+			Assert.Equal("A1", objPage["Txt_IVRDTLM_IV_DT"]);
+			Assert.Equal("I001", objPage["Txt_IVRDTLM_ITEM_NO"]);
+			Assert.Equal("Acme Trading", objPage["Txt_VARIABLE_BPN_NAME01"]);
+			Assert.Contains(">Quantity</label><span class=\"compulsory\">*</span>", objPage.Html);
+			Assert.Contains("name=\"BTN_NEW\"", objPage.Html);
+			Assert.DoesNotContain("name=\"BTN_SAVE\"", objPage.Html);
+			Assert.Equal(new[] { "A1", "A2", "A3" }, objPage.GridKeys());
+		}
+
+		[Fact]
+		public void NavigationMovesBetweenLines()
+		{
+			XTestBrowser objPage = Open();
+			Assert.Equal("A3", objPage.Post("LAST", "VIEW")["Txt_IVRDTLM_IV_DT"]);
+			Assert.Equal("A2", objPage.Post("PREV", "VIEW")["Txt_IVRDTLM_IV_DT"]);
+			Assert.Equal("A1", objPage.Post("FIRST", "VIEW")["Txt_IVRDTLM_IV_DT"]);
+			Assert.Equal("A2", objPage.Post("NEXT", "VIEW")["Txt_IVRDTLM_IV_DT"]);
+		}
+
+		[Fact]
+		public void LookupShowsTheFirstMatchAndFiltersTheGridAndActiveTabRestoresIt()
+		{
+			XTestBrowser objPage = Open().Post("LOOKUP", "VIEW", null, Typed("Txt_Quick_Lookup", "urgent"));
+			Assert.Equal("A2", objPage["Txt_IVRDTLM_IV_DT"]);
+			Assert.Equal(new[] { "A2" }, objPage.GridKeys());
+
+			XTestBrowser objTab = new XTestBrowser().Open("UID02806B.aspx", new Dictionary<string, string> {
+				{ "ZZLiveBlock", "LB1" }, { "ZZEventArgs", "ACTIVETAB" }, { "ZZEventStatus", "VIEW" }, { "ZZPanels", objPage["ZZPanels"] } });
+			Assert.Equal("urgent", objTab["Txt_Quick_Lookup"]);
+			Assert.Equal(new[] { "A2" }, objTab.GridKeys());
+		}
+
+		[Fact]
+		public void PickupShowsTheLineOfTheRowClicked()
+		{
+			XTestBrowser objPage = Open();
+			Assert.Equal("A3", objPage.Post("PICKUP", "VIEW", objPage.GridRow("A3"))["Txt_IVRDTLM_IV_DT"]);
+			Assert.Contains("<tr class=\"current\"", objPage.Html);
+		}
+
+		[Fact]
+		public void NewFillsFromTheParentsAndSaveAddsTheLine()
+		{
+			XTestBrowser objPage = Open().Post("DEFAULT", "ADDNEW");
+			Assert.Equal("ADDNEW", objPage["ZZVIEW_STATUS_CODE"]);
+			Assert.Contains("name=\"BTN_SAVE\"", objPage.Html);
+			objPage.Post("DEFAULT", "ADDNEW", null, Typed("Txt_IVRDTLM_SO_DT", "SOD1", "Txt_IVRDTLM_CUS_CODE", "", "Txt_IVRDTLM_SO_NO", "", "Txt_IVRDTLM_ITEM_NO", ""));
+			Assert.Equal("C001", objPage["Txt_IVRDTLM_CUS_CODE"]);
+			Assert.Equal("SO1", objPage["Txt_IVRDTLM_SO_NO"]);
+			Assert.Equal("I002", objPage["Txt_IVRDTLM_ITEM_NO"]);
+
+			objPage.Post("SAVE", "VIEW", null, Typed("Txt_IVRDTLM_IV_REQ_QTY", "12.5", "Txt_IVRDTLM_IV_DT_RMKS", "added"));
+			Assert.Equal("VIEW", objPage["ZZVIEW_STATUS_CODE"]);
+			Assert.Equal("4", objPage["Txt_IVRDTLM_SERIAL_NO"]);
+			string cIV_DT = objPage["Txt_IVRDTLM_IV_DT"];
+			Assert.Equal(new[] { "A1", "A2", "A3", cIV_DT }, objPage.GridKeys());
+			string cRow = objPage.Html.Substring(objPage.Html.LastIndexOf("<tr"));
+			Assert.Contains("<td>" + cIV_DT + "</td><td>4</td>", cRow);
+			Assert.Contains("<td>I002</td><td>Washer</td><td>M8</td><td>12.5</td>", cRow);
+		}
+
+		[Fact]
+		public void EditThenSaveChangesTheLine()
+		{
+			XTestBrowser objPage = Open().Post("EDIT", "UPDATE");
+			Assert.Equal("UPDATE", objPage["ZZVIEW_STATUS_CODE"]);
+			objPage.Post("SAVE", "VIEW", null, Typed("Txt_IVRDTLM_IV_DT_RMKS", "changed", "Txt_IVRDTLM_IV_DELY_DATE", "2026-12-24"));
+			Assert.Equal("VIEW", objPage["ZZVIEW_STATUS_CODE"]);
+			objPage = Open();
+			Assert.Equal("changed", objPage["Txt_IVRDTLM_IV_DT_RMKS"]);
+			Assert.Equal("2026-12-24", objPage["Txt_IVRDTLM_IV_DELY_DATE"]);
+		}
+
+		[Fact]
+		public void DeleteRemovesTheLineAndShowsTheNext()
+		{
+			XTestBrowser objPage = Open().Post("DELETE", "VIEW");
+			Assert.Equal("A2", objPage["Txt_IVRDTLM_IV_DT"]);
+			Assert.Equal(new[] { "A2", "A3" }, objPage.GridKeys());
+		}
+
+		[Fact]
+		public void CancelReturnsToView()
+		{
+			XTestBrowser objPage = Open().Post("NEXT", "VIEW").Post("EDIT", "UPDATE").Post("CANCEL", "VIEW");
+			Assert.Equal("VIEW", objPage["ZZVIEW_STATUS_CODE"]);
+			Assert.Contains("name=\"BTN_EDIT\"", objPage.Html);
+		}
+
+		[Fact]
+		public void AnUndefinedEventKeepsTheLine()
+		{
+			XTestBrowser objPage = Open().Post("NEXT", "VIEW").Post("PRINT", "VIEW", "opts");
+			Assert.Equal("A2", objPage["Txt_IVRDTLM_IV_DT"]);
+			Assert.Empty(System.Text.RegularExpressions.Regex.Matches(objPage.Html, "<li data-field"));
+		}
+
+		[Fact]
+		public void SaveWithAnEmptyCompulsoryFieldShowsItsExceptionAndStaysInAddNew()
+		{
+			XTestBrowser objPage = Open().Post("DEFAULT", "ADDNEW").Post("SAVE", "VIEW", null, Typed("Txt_IVRDTLM_IV_REQ_QTY", ""));
+			Assert.Contains("<li data-field=\"IV_REQ_QTY\" data-code=\"DataMiss\">Quantity: is required </li>", objPage.Html);
+			Assert.Equal("ADDNEW", objPage["ZZVIEW_STATUS_CODE"]);
+		}
+
+		[Fact]
+		public void AnUnknownLiveBlockIsRefused()
+		{
+			XTestBrowser objPage = Open("NOBODY");
+			Assert.Contains("data-code=\"NotAccessRight\"", objPage.Html);
+			Assert.Equal("", objPage["Txt_IVRDTLM_IV_DT"]);
+		}
+	}
+}
