@@ -27,7 +27,7 @@ namespace Ixlelin.Framework.UI
 			+ "table.form th{text-align:right;font-weight:normal;padding-right:4px}.compulsory{color:#c00}.exceptions{color:#c00}"
 			+ "table.grid{border-collapse:collapse;margin-top:10px}table.grid td,table.grid th{border:1px solid #bbb;padding:2px 6px}"
 			+ "table.grid tr.current{background:#ffd}table.grid tr[onclick]{cursor:pointer}.browse-list{position:absolute;background:#fff;border:1px solid #888;max-height:200px;overflow:auto}"
-			+ ".browse-list a{display:block;padding:1px 6px}";
+			+ ".browse-list a{display:block;padding:1px 6px}input[readonly],textarea[readonly]{background:#f2f2f2;border:1px solid #ccc}";
 
 		private StreamContext _Trans;
 		private string _DbName = "";
