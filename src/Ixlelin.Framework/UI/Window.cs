@@ -137,7 +137,7 @@ namespace Ixlelin.Framework.UI
 			{
 				foreach (AComponent objComponent in _WebForm.Components)
 				{
-					string cPosted = Posted(objHttpContext, objComponent.Name);
+					string cPosted = XStatus.Posted(objHttpContext, objComponent.Name);
 					if (cPosted != null && !(objComponent is WebCaption))
 					{
 						objComponent.Text = cPosted;
@@ -146,14 +146,9 @@ namespace Ixlelin.Framework.UI
 			}
 			if (_LookUp != null)
 			{
-				_LookUp.Text = Posted(objHttpContext, _LookUp.Name);
-				_LookUp.XWebOption.OnInit(Posted(objHttpContext, _LookUp.XWebOption.Name));
+				_LookUp.Text = XStatus.Posted(objHttpContext, _LookUp.Name);
+				_LookUp.XWebOption.OnInit(XStatus.Posted(objHttpContext, _LookUp.XWebOption.Name));
 			}
-		}
-
-		private static string Posted(HttpContext objHttpContext, string cName)
-		{
-			return objHttpContext.Request.QueryString[cName] ?? objHttpContext.Request.Form[cName];
 		}
 
 		public void Render(HtmlTextWriter objTextWriter)

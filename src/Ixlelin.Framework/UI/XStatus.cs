@@ -28,8 +28,14 @@ namespace Ixlelin.Framework.UI
 		{
 			foreach (string cName in _Names)
 			{
-				this[cName] = objHttpContext.Request.QueryString[cName] ?? objHttpContext.Request.Form[cName];
+				this[cName] = Posted(objHttpContext, cName);
 			}
+		}
+
+		/// The value of the request's field (query string, then form); null when absent.
+		public static string Posted(HttpContext objHttpContext, string cName)
+		{
+			return objHttpContext.Request.QueryString[cName] ?? objHttpContext.Request.Form[cName];
 		}
 
 		/// The hidden inputs that post the status back: ZZEventArgs emptied, IsPostBack set.
