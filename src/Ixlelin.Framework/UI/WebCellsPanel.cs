@@ -131,7 +131,7 @@ namespace Ixlelin.Framework.UI
 		/// The page posted in Name_PAGE, if any.
 		public void OnInit(HttpContext objHttpContext)
 		{
-			string cPage = XStatus.Posted(objHttpContext, Name + "_PAGE");
+			string cPage = ZZGeneral.XPosted(objHttpContext, Name + "_PAGE");
 			if (cPage != null)
 			{
 				_VIEW_STATUS["PAGE"] = cPage;

@@ -137,7 +137,7 @@ namespace Ixlelin.Framework.UI
 			{
 				foreach (AComponent objComponent in _WebForm.Components)
 				{
-					string cPosted = XStatus.Posted(objHttpContext, objComponent.Name);
+					string cPosted = ZZGeneral.XPosted(objHttpContext, objComponent.Name);
 					if (cPosted != null && !(objComponent is WebCaption))
 					{
 						objComponent.Text = cPosted;
@@ -146,8 +146,8 @@ namespace Ixlelin.Framework.UI
 			}
 			if (_LookUp != null)
 			{
-				_LookUp.Text = XStatus.Posted(objHttpContext, _LookUp.Name);
-				_LookUp.XWebOption.OnInit(XStatus.Posted(objHttpContext, _LookUp.XWebOption.Name));
+				_LookUp.Text = ZZGeneral.XPosted(objHttpContext, _LookUp.Name);
+				_LookUp.XWebOption.OnInit(ZZGeneral.XPosted(objHttpContext, _LookUp.XWebOption.Name));
 			}
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
+using Ixlelin.Framework.Util;
 
 namespace Ixlelin.Framework.UI
 {
@@ -28,14 +29,8 @@ namespace Ixlelin.Framework.UI
 		{
 			foreach (string cName in _Names)
 			{
-				this[cName] = Posted(objHttpContext, cName);
+				this[cName] = ZZGeneral.XPosted(objHttpContext, cName);
 			}
-		}
-
-		/// The value of the request's field (query string, then form); null when absent.
-		public static string Posted(HttpContext objHttpContext, string cName)
-		{
-			return objHttpContext.Request.QueryString[cName] ?? objHttpContext.Request.Form[cName];
 		}
 
 		/// The hidden inputs that post the status back: ZZEventArgs emptied, IsPostBack set.

@@ -14,7 +14,7 @@ namespace Ixlelin.Framework.Util
 			return Convert.ToBase64String(Encoding.UTF8.GetBytes(cText));
 		}
 
-		/// The value of the current request's field (query string, then form); "" when absent.
+		/// The value of the current request's field; "" when absent.
 		public static string XRequest(string cName)
 		{
 			HttpContext objContext = HttpContext.Current;
@@ -22,7 +22,13 @@ namespace Ixlelin.Framework.Util
 			{
 				return "";
 			}
-			return objContext.Request.QueryString[cName] ?? objContext.Request.Form[cName] ?? "";
+			return XPosted(objContext, cName) ?? "";
+		}
+
+		/// The value of the request's field (query string, then form); null when absent.
+		public static string XPosted(HttpContext objHttpContext, string cName)
+		{
+			return objHttpContext.Request.QueryString[cName] ?? objHttpContext.Request.Form[cName];
 		}
 
 		/// The database: the appSetting DbName of web.config, read once (a change of web.config restarts the application).
