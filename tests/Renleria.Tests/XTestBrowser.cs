@@ -66,16 +66,20 @@ namespace Renleria.Tests
 		/// The key (IV_DT) of each row of the grid, in order.
 		public List<string> GridKeys()
 		{
-			return Regex.Matches(Html, "ZZPost\\('PICKUP','VIEW','([^']*)'\\)").Cast<Match>()
-				.Select(m => Convert.FromBase64String(HttpUtility.HtmlDecode(m.Groups[1].Value)))
-				.Select(b => System.Text.Encoding.UTF8.GetString(b).Substring("IV_DT=".Length)).ToList();
+			return GridRows().Select(r => r.Value).ToList();
 		}
 
 		/// The PK_DATA that a click on the row of that key posts.
 		public string GridRow(string cIV_DT)
 		{
+			return GridRows().First(r => r.Value == cIV_DT).Key;
+		}
+
+		/// Each row's PK_DATA, as its click posts it, with the IV_DT that it holds.
+		private IEnumerable<KeyValuePair<string, string>> GridRows()
+		{
 			return Regex.Matches(Html, "ZZPost\\('PICKUP','VIEW','([^']*)'\\)").Cast<Match>().Select(m => HttpUtility.HtmlDecode(m.Groups[1].Value))
-				.First(c => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(c)) == "IV_DT=" + cIV_DT);
+				.Select(c => new KeyValuePair<string, string>(c, System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(c)).Substring("IV_DT=".Length)));
 		}
 
 		private static Dictionary<string, string> Read(string cHtml)
