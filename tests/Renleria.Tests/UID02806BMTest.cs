@@ -48,6 +48,16 @@ namespace Renleria.Tests
 			return objEntity;
 		}
 
+		/// A line of INV1 that passes Verify.
+		private static UID02806BE CompleteLine()
+		{
+			UID02806BE objEntity = Line("INV1", "SOD1", 4);
+			objEntity.CUS_CODE = "C001";
+			objEntity.SO_NO = "SO1";
+			objEntity.ITEM_NO = "I002";
+			return objEntity;
+		}
+
 		private UID02806BE Retrieve(UID02806BM objLogic, string cEvent, string cIV_NO, string cIV_DT)
 		{
 			XEventArgs objArgs = new XEventArgs();
@@ -56,6 +66,16 @@ namespace Renleria.Tests
 			objEntity.IV_NO = cIV_NO;
 			objEntity.IV_DT = cIV_DT;
 			return objLogic.Retrieves(objArgs, objEntity);
+		}
+
+		/// The keys (IV_DT) of the rows that Search finds with cValue in cColumn.
+		private static string[] Search(UID02806BM objLogic, string cColumn, string cValue)
+		{
+			XEventArgs objArgs = new XEventArgs();
+			objArgs.Top = 10;
+			objArgs.Data["T1"] = cColumn;
+			objArgs.Data["V1"] = cValue;
+			return objLogic.Search(objArgs, new UID02806BE()).Wxf.Rows.Select(r => r.getValue("IV_DT")).ToArray();
 		}
 
 		[Fact]
@@ -81,10 +101,7 @@ namespace Renleria.Tests
 		public void AddNewGivesTheLineItsKeyAndSerialAndFillsItsParents()
 		{
 			UID02806BM objLogic = Logic("U1");
-			UID02806BE objEntity = Line("INV1", "SOD1", 4);
-			objEntity.CUS_CODE = "C001";
-			objEntity.SO_NO = "SO1";
-			objEntity.ITEM_NO = "I002";
+			UID02806BE objEntity = CompleteLine();
 			UID02806BE objResult = objLogic.AddNew(objEntity);
 			Assert.Empty(objResult.Exceptions);
 			Assert.Equal(4, objResult.SERIAL_NO);
@@ -102,13 +119,23 @@ namespace Renleria.Tests
 		}
 
 		[Fact]
+		public void AddNewAndUpdateStoreTheCustomer()
+		{
+			XTestDatabase.Execute(_DbName, "UPDATE IVRDTLM SET CUS_CODE = '' WHERE IV_DT = 'A1';");
+			UID02806BM objLogic = Logic("U1");
+			UID02806BE objEntity = CompleteLine();
+			string cNew = objLogic.AddNew(objEntity).IV_DT;
+			objEntity.IV_DT = "A1";
+			Assert.Empty(objLogic.Update(objEntity).Exceptions);
+			_Trans.Commit();
+			Assert.Equal(new[] { "A1", "A2", "A3", cNew }, Search(objLogic, "IVRDTLM.CUS_CODE", "C001"));
+		}
+
+		[Fact]
 		public void UpdateAndDeleteOfAMissingLineAreNotFound()
 		{
 			UID02806BM objLogic = Logic("U1");
-			UID02806BE objEntity = Line("INV1", "SOD1", 4);
-			objEntity.CUS_CODE = "C001";
-			objEntity.SO_NO = "SO1";
-			objEntity.ITEM_NO = "I002";
+			UID02806BE objEntity = CompleteLine();
 			objEntity.IV_DT = "NONE";
 			Assert.Equal(new[] { "IV_DT:DataNotFd" }, Codes(objLogic.Update(objEntity)));
 			objEntity.Exceptions.Clear();
@@ -160,12 +187,14 @@ namespace Renleria.Tests
 		{
 			XTestDatabase.Execute(_DbName, "UPDATE ZZUSER SET SECURITY_CODE1 = 'NORTH' WHERE LOGON_ID = 'U1';"
 				+ " UPDATE IVRDTLM SET ZSECURITY_CODE1 = 'SOUTH' WHERE IV_DT = 'A1';"
-				+ " UPDATE IVRDTLM SET ZSECURITY_CODE1 = 'NORTH' WHERE IV_DT <> 'A1';");
+				+ " UPDATE IVRDTLM SET ZSECURITY_CODE1 = 'NORTH' WHERE IV_DT <> 'A1'; INSERT INTO ZZLIVEBLOCK VALUES ('LB1', 'U1', 'EN');");
 			UID02806BM objLogic = Logic("U1");
 			Assert.Equal("A2", Retrieve(objLogic, "FIRST", "INV1", "").IV_DT);
 			UID02806BE objEntity = Line("INV1", "", 0);
 			objEntity.IV_DT = "A1";
 			Assert.Equal(new[] { "IV_DT:DataNotFd" }, Codes(objLogic.Delete(objEntity)));
+			objLogic.ZZLiveBlock = "LB1";
+			Assert.Equal(new[] { "A2", "A3" }, Search(objLogic, "IVRDTLM.IV_NO", "INV1"));
 		}
 
 		[Fact]

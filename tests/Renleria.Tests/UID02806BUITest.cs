@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Ixlelin.Framework.Util;
 using Xunit;
 
@@ -78,12 +79,15 @@ namespace Renleria.Tests
 		}
 
 		[Fact]
-		public void NewFillsFromTheParentsAndSaveAddsTheLine()
+		public void NewStartsFromAnEmptyLineFillsFromTheParentsAndSaveAddsTheLine()
 		{
+			XTestDatabase.Execute(_DbName, "INSERT INTO ZZDEFAULT VALUES ('UID02806B', 'IV_UNIT_PRICE', '1.5');");
 			XTestBrowser objPage = Open().Post("DEFAULT", "ADDNEW");
 			Assert.Equal("ADDNEW", objPage["ZZVIEW_STATUS_CODE"]);
 			Assert.Contains("name=\"BTN_SAVE\"", objPage.Html);
-			objPage.Post("DEFAULT", "ADDNEW", null, Typed("Txt_IVRDTLM_SO_DT", "SOD1", "Txt_IVRDTLM_CUS_CODE", "", "Txt_IVRDTLM_SO_NO", "", "Txt_IVRDTLM_ITEM_NO", ""));
+			Assert.Equal(new[] { "", "INV1", "C001", "", "", "0", "1.5", "" }, new[] { "IV_DT", "IV_NO", "CUS_CODE", "SO_DT", "ITEM_NO", "IV_REQ_QTY",
+				"IV_UNIT_PRICE", "IV_DT_RMKS" }.Select(c => objPage["Txt_IVRDTLM_" + c]));
+			objPage.Post("DEFAULT", "ADDNEW", null, Typed("Txt_IVRDTLM_SO_DT", "SOD1"));
 			Assert.Equal("C001", objPage["Txt_IVRDTLM_CUS_CODE"]);
 			Assert.Equal("SO1", objPage["Txt_IVRDTLM_SO_NO"]);
 			Assert.Equal("I002", objPage["Txt_IVRDTLM_ITEM_NO"]);
@@ -94,8 +98,15 @@ namespace Renleria.Tests
 			string cIV_DT = objPage["Txt_IVRDTLM_IV_DT"];
 			Assert.Equal(new[] { "A1", "A2", "A3", cIV_DT }, objPage.GridKeys());
 			string cRow = objPage.Html.Substring(objPage.Html.LastIndexOf("<tr"));
-			Assert.Contains("<td>" + cIV_DT + "</td><td>4</td>", cRow);
+			Assert.Contains("<td>" + cIV_DT + "</td><td>4</td><td>C001</td>", cRow);
 			Assert.Contains("<td>I002</td><td>Washer</td><td>M8</td><td>12.5</td>", cRow);
+		}
+
+		[Fact]
+		public void TheGridKeepsToTheUsersSecurityCodes()
+		{
+			XTestDatabase.Execute(_DbName, "UPDATE ZZUSER SET SECURITY_CODE1 = 'S1' WHERE LOGON_ID = 'U1'; UPDATE IVRDTLM SET ZSECURITY_CODE1 = 'S1' WHERE IV_DT <> 'A2';");
+			Assert.Equal(new[] { "A1", "A3" }, Open().GridKeys());
 		}
 
 		[Fact]

@@ -32,14 +32,20 @@ namespace Ixlelin.Framework.Business
 				StreamContext objTrans = new StreamContext(_DbName);
 				try
 				{
-					List<VContexts> objRows = VContexts.Load(objTrans, "SELECT LOGON_ID, LOGON_LANG FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", cZZLiveBlock);
-					return objRows.Count > 0 ? objRows[0] : new VContexts();
+					return getLiveBlock(objTrans, cZZLiveBlock);
 				}
 				finally
 				{
 					objTrans.Close();
 				}
 			}
+		}
+
+		/// The row of the live block, read in objTrans.
+		public static VContexts getLiveBlock(StreamContext objTrans, string cZZLiveBlock)
+		{
+			List<VContexts> objRows = VContexts.Load(objTrans, "SELECT LOGON_ID, LOGON_LANG FROM ZZLIVEBLOCK WHERE LIVE_BLOCK = @p0", cZZLiveBlock);
+			return objRows.Count > 0 ? objRows[0] : new VContexts();
 		}
 	}
 }

@@ -69,16 +69,36 @@ namespace Ixlelin.Framework.Business
 			SecurityCondition(objCondition);
 		}
 
+		/// The same rule on a query: only TABLE_NAME's rows of the user's security codes.
+		public void AccessClause(ZZQLite oZZQLite)
+		{
+			foreach (KeyValuePair<string, string> objCode in SecurityCodes())
+			{
+				oZZQLite.AddSimpleWhereClause(_TABLE_NAME, objCode.Key, objCode.Value);
+			}
+		}
+
 		private void SecurityCondition(Condition objCondition)
 		{
+			foreach (KeyValuePair<string, string> objCode in SecurityCodes())
+			{
+				objCondition.Equals(objCode.Key, objCode.Value);
+			}
+		}
+
+		/// Each ZSECURITY_CODEn with the user's SECURITY_CODEn, for the codes that the user has.
+		private Dictionary<string, string> SecurityCodes()
+		{
+			Dictionary<string, string> objCodes = new Dictionary<string, string>();
 			for (int I = 1; I <= 6; I++)
 			{
 				string cCode = _ACCESS_AUTH.getValue("SECURITY_CODE" + I);
 				if (cCode != "")
 				{
-					objCondition.Equals("ZSECURITY_CODE" + I, cCode);
+					objCodes["ZSECURITY_CODE" + I] = cCode;
 				}
 			}
+			return objCodes;
 		}
 	}
 }

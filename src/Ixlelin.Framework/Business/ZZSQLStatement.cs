@@ -7,7 +7,8 @@ namespace Ixlelin.Framework.Business
 {
 	/// <summary>
 	/// A query defined in ZZUSQL (its FROM and ORDER BY) and ZZUSQL_COLUMN (its columns, by ORDINAL):
-	/// Process(usqlCode) gives it as oZZQLite, at most Restrict rows (0: all).
+	/// Process(usqlCode) gives it as oZZQLite, at most Restrict rows (0: all). Given a live block, the query's own
+	/// table (the first in its FROM) keeps to the rows of that user's security codes, as ZZDataPermission does.
 	/// </summary>
 	public class ZZSQLStatement
 	{
@@ -63,6 +64,16 @@ namespace Ixlelin.Framework.Business
 				objAttributeMappings.Add(objAttributeMapping);
 			}
 			_oZZQLite = new ZZQLite(objQuery[0].getValue("FROM_TEXT"), objQuery[0].getValue("ORDER_TEXT"), objAttributeMappings, _Restrict);
+			if (_ZZLiveBlock != "")
+			{
+				ZZDataPermission objDataPermission = new ZZDataPermission();
+				objDataPermission.Trans = _Trans;
+				objDataPermission.ZZLiveBlock = _ZZLiveBlock;
+				objDataPermission.ZZLOGON_ID = XLiveManagement.getLiveBlock(_Trans, _ZZLiveBlock).getValue("LOGON_ID");
+				objDataPermission.TABLE_NAME = objQuery[0].getValue("FROM_TEXT").Trim().Split(' ')[0];
+				objDataPermission.DataAccessRight();
+				objDataPermission.AccessClause(_oZZQLite);
+			}
 		}
 	}
 }

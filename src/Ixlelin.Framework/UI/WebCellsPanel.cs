@@ -22,6 +22,7 @@ namespace Ixlelin.Framework.UI
 		private string _STATUS_CODE = "";
 		private bool _IsRender = true;
 		private string _DbName = "";
+		private string _ZZLiveBlock = "";
 		private int _PageSize = 15;
 		private bool _WxfLook_Up = false;
 		private VContexts _VIEW_STATUS = new VContexts();
@@ -73,6 +74,13 @@ namespace Ixlelin.Framework.UI
 		{
 			get { return _DbName; }
 			set { _DbName = value; }
+		}
+
+		/// The live block of the request: the grid keeps to that user's rows (ZZSQLStatement).
+		public string ZZLiveBlock
+		{
+			get { return _ZZLiveBlock; }
+			set { _ZZLiveBlock = value; }
 		}
 
 		public int PageSize
@@ -153,6 +161,7 @@ namespace Ixlelin.Framework.UI
 			ZZSQLStatement objSQLStatement = new ZZSQLStatement();
 			objSQLStatement.Trans = _Trans;
 			objSQLStatement.UID_CODE = _UID_CODE;
+			objSQLStatement.ZZLiveBlock = _ZZLiveBlock;
 			objSQLStatement.Process(_USQL_CODE);
 			ZZQLite oZZQLite = objSQLStatement.oZZQLite;
 			foreach (Action<ZZQLite> objClause in _Clauses)

@@ -130,14 +130,18 @@ namespace Ixlelin.Framework.UI
 			_ToolBar = objToolBar;
 		}
 
-		/// Loads the posted value of every field that the window holds, by Name.
+		/// Loads the posted value of every field that the window holds, by Name, and hands the grid the live block.
+		/// New (DEFAULT posted from a view status) loads none: it starts from an empty line with the keys that the
+		/// other tabs hand over (OtherTabKey).
 		public void OnInit(HttpContext objHttpContext)
 		{
+			bool bNew = ZZGeneral.XPosted(objHttpContext, "ZZEventArgs") == "DEFAULT"
+				&& !XStatus.Allows("ADDNEW,UPDATE", ZZGeneral.XPosted(objHttpContext, "ZZVIEW_STATUS_CODE") ?? "");
 			if (_WebForm != null)
 			{
 				foreach (AComponent objComponent in _WebForm.Components)
 				{
-					string cPosted = ZZGeneral.XPosted(objHttpContext, objComponent.Name);
+					string cPosted = bNew ? OtherTabKey(objComponent.Name) : ZZGeneral.XPosted(objHttpContext, objComponent.Name);
 					if (cPosted != null && !(objComponent is WebCaption))
 					{
 						objComponent.Text = cPosted;
@@ -149,6 +153,26 @@ namespace Ixlelin.Framework.UI
 				_LookUp.Text = ZZGeneral.XPosted(objHttpContext, _LookUp.Name);
 				_LookUp.XWebOption.OnInit(ZZGeneral.XPosted(objHttpContext, _LookUp.XWebOption.Name));
 			}
+			if (_WxfPanel != null)
+			{
+				_WxfPanel.ZZLiveBlock = _ZZLiveBlock;
+			}
+		}
+
+		/// The value that another tab of the group hands over for the field's column: the panel key X + the column
+		/// of a field named Txt_TABLE_COLUMN (["UID02806A","XIV_NO"] for Txt_IVRDTLM_IV_NO); "" when none.
+		private string OtherTabKey(string cName)
+		{
+			string cColumn = cName.Substring(cName.IndexOf('_', cName.IndexOf('_') + 1) + 1);
+			foreach (VContexts objTab in _Panels.Tabs)
+			{
+				string cTab = objTab.getValue("UID_CODE");
+				if (cTab != _WebForm.UID_CODE && _Panels[cTab, "X" + cColumn] != "")
+				{
+					return _Panels[cTab, "X" + cColumn];
+				}
+			}
+			return "";
 		}
 
 		public void Render(HtmlTextWriter objTextWriter)

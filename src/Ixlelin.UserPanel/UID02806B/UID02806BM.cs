@@ -860,6 +860,7 @@ namespace Ixlelin.UserPanel
 
                 objEntity.IV_NO    = _Entity.IV_NO;
                 objEntity.IV_DT    = _Entity.IV_DT;
+                objEntity.CUS_CODE = _Entity.CUS_CODE;
                 objEntity.SO_DT    = _Entity.SO_DT;
                 objEntity.SO_NO    = _Entity.SO_NO;
                 objEntity.DO_DT    = _Entity.DO_DT;
@@ -1010,6 +1011,7 @@ namespace Ixlelin.UserPanel
                     objIVRDTLMEntity.ZCHG_USER  = ZZLOGON_ID;
                     objIVRDTLMEntity.IV_NO    = _Entity.IV_NO;
                     objIVRDTLMEntity.IV_DT    = _Entity.IV_DT;
+                    objIVRDTLMEntity.CUS_CODE = _Entity.CUS_CODE;
                     objIVRDTLMEntity.SO_DT    = _Entity.SO_DT;
                     objIVRDTLMEntity.SO_NO    = _Entity.SO_NO;
                     objIVRDTLMEntity.DO_DT    = _Entity.DO_DT;
