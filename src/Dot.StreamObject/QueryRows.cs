@@ -67,8 +67,12 @@ namespace Dot.StreamObject
 			if (_Reader != null)
 			{
 				_Reader.Close();
-				_Command.Dispose();
 				_Reader = null;
+			}
+			if (_Command != null)
+			{
+				_Command.Dispose();
+				_Command = null;
 			}
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ixlelin.Framework.Util;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Renleria.Tests
@@ -22,6 +23,13 @@ namespace Renleria.Tests
 		{
 			return new XTestBrowser().Open("UID02806B.aspx", new Dictionary<string, string> {
 				{ "ZZLiveBlock", cZZLiveBlock }, { "ZZPanels", ZZGeneral.Base64Encoder("UID02806A.XIV_NO=INV1") } });
+		}
+
+		/// The tab shown again with the panel values that it handed on.
+		private static XTestBrowser ActiveTab(string cZZPanels)
+		{
+			return new XTestBrowser().Open("UID02806B.aspx", new Dictionary<string, string> {
+				{ "ZZLiveBlock", "LB1" }, { "ZZEventArgs", "ACTIVETAB" }, { "ZZEventStatus", "VIEW" }, { "ZZPanels", cZZPanels } });
 		}
 
 		private static Dictionary<string, string> Typed(params string[] objPairs)
@@ -64,10 +72,16 @@ namespace Renleria.Tests
 			Assert.Equal("A2", objPage["Txt_IVRDTLM_IV_DT"]);
 			Assert.Equal(new[] { "A2" }, objPage.GridKeys());
 
-			XTestBrowser objTab = new XTestBrowser().Open("UID02806B.aspx", new Dictionary<string, string> {
-				{ "ZZLiveBlock", "LB1" }, { "ZZEventArgs", "ACTIVETAB" }, { "ZZEventStatus", "VIEW" }, { "ZZPanels", objPage["ZZPanels"] } });
+			XTestBrowser objTab = ActiveTab(objPage["ZZPanels"]);
 			Assert.Equal("urgent", objTab["Txt_Quick_Lookup"]);
 			Assert.Equal(new[] { "A2" }, objTab.GridKeys());
+
+			// Opened as UID02806A's tab, the lookup has no column: it searches the key, and back on the tab that column is restored.
+			objPage = ActiveTab(ZZGeneral.Base64Encoder("UID02806A.XIV_NO=INV1"));
+			Assert.Equal("A3", objPage.Post("LOOKUP", "VIEW", null, Typed("Txt_Quick_Lookup", "A3"))["Txt_IVRDTLM_IV_DT"]);
+			objTab = ActiveTab(objPage["ZZPanels"]);
+			Assert.Equal("IV_DT", objTab["Txt_Quick_Field"]);
+			Assert.Equal(new[] { "A3" }, objTab.GridKeys());
 		}
 
 		[Fact]
@@ -119,6 +133,18 @@ namespace Renleria.Tests
 			objPage = Open();
 			Assert.Equal("changed", objPage["Txt_IVRDTLM_IV_DT_RMKS"]);
 			Assert.Equal("2026-12-24", objPage["Txt_IVRDTLM_IV_DELY_DATE"]);
+
+			// While another connection holds the database for writing, Save fails: it says so and stays in UPDATE.
+			objPage.Post("EDIT", "UPDATE");
+			using (SqliteConnection objOther = new SqliteConnection("Data Source=" + _DbName))
+			{
+				objOther.Open();
+				new SqliteCommand("BEGIN IMMEDIATE", objOther).ExecuteNonQuery();
+				objPage.Post("SAVE", "VIEW", null, Typed("Txt_IVRDTLM_IV_DT_RMKS", "locked"));
+			}
+			Assert.Contains("data-field=\"UID02806B\" data-code=\"SystemError\"", objPage.Html);
+			Assert.Equal("UPDATE", objPage["ZZVIEW_STATUS_CODE"]);
+			Assert.Equal("changed", Open()["Txt_IVRDTLM_IV_DT_RMKS"]);
 		}
 
 		[Fact]

@@ -483,7 +483,7 @@ namespace Ixlelin.UserPanel
             oZZQLite.Make();
             QueryRows objQueryRows       = new QueryRows(Trans);
             objQueryRows.CommandText     = oZZQLite.SQLStatement;
-            objQueryRows.Top             = 10;
+            objQueryRows.Top             = objEventArgs.Top;
             objQueryRows.Open();
             Wxf WXF = new Wxf();
             WXF.XDeclareStart();
@@ -1000,6 +1000,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(IVRDTLMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("IV_DT",_Entity.IV_DT);
+            _DataPermission.TABLE_NAME      = "IVRDTLM";
             _DataPermission.UpdateCondition( objCondition );
             EntityObject objEntity = Trans.RetrieveEntity(objRetrieveEntity);
             if (objEntity != null)

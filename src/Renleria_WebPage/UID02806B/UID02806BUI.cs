@@ -99,7 +99,7 @@ namespace Ixlelin.UserPanel
 								_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "IV_DT";
 								
 								_UID02806BV.ZZPanels["UID02806B","lookup"] = _UID02806BV.ZZLookup;
-								_UID02806BV.ZZPanels["UID02806B","column"] = _UID02806BV.ZZLookup;
+								_UID02806BV.ZZPanels["UID02806B","column"] = "IV_DT";
 							}
 
 				}
@@ -310,7 +310,7 @@ ZZTrace.Debug( ZFILE_NAME,"...123456...Count " + resultEntity.Exceptions.Count);
 
 			}catch(Exception e2)
 			{
-				
+				_UID02806BV.Exceptions.Add(new LogisticException("UID02806B", "SystemError", e2.Message));
 				ZZTrace.Error(ZFILE_NAME,e2);
 				
 				try
