@@ -25,7 +25,7 @@ namespace Renleria.Tests
 				{ "ZZLiveBlock", cZZLiveBlock }, { "ZZPanels", ZZGeneral.Base64Encoder("UID02806A.XIV_NO=INV1") } });
 		}
 
-		/// The tab shown again with the panel values that it handed on.
+		/// The tab as it is activated with these panel values (ACTIVETAB).
 		private static XTestBrowser ActiveTab(string cZZPanels)
 		{
 			return new XTestBrowser().Open("UID02806B.aspx", new Dictionary<string, string> {
