@@ -672,7 +672,7 @@ namespace Ixlelin.UserPanel
             }
             else
             {
-                IVRDTLMEntity objEntity =  (IVRDTLMEntity)objEntitys[0];
+                IVRDTLMEntity objEntity = objEntitys[0];
                 Dot.StreamObject.ZZTrace.IXLELIN_DEBUG_LOG = true;
                 _Entity.IV_NO    = objEntity.IV_NO;
                 _Entity.IV_DT    = objEntity.IV_DT;
