@@ -487,10 +487,8 @@ namespace Ixlelin.UserPanel
             objQueryRows.Open();
             Wxf WXF = new Wxf();
             WXF.XDeclareStart();
-            AttributeMapping objAttributeMapping;
-            foreach (AttributeMapping a in oZZQLite.AttributeMappings)
+            foreach (AttributeMapping objAttributeMapping in oZZQLite.AttributeMappings)
             {
-                objAttributeMapping = a;
                 WXF.XDeclare(objAttributeMapping);
             }
             WXF.XDeclareFinal();
@@ -504,9 +502,8 @@ namespace Ixlelin.UserPanel
                 strPK_DATA = "";
                 WXF.AddNew();
                 I = 0;
-                foreach (AttributeMapping a in oZZQLite.AttributeMappings)
+                foreach (AttributeMapping objAttributeMapping in oZZQLite.AttributeMappings)
                 {
-                    objAttributeMapping = a;
                     objValue = objQueryRows[I];
                     WXF[objAttributeMapping.Name] = objValue;
                     objZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
