@@ -813,15 +813,15 @@ namespace Ixlelin.UserPanel
             IVRDTLMEntity objEntity = new IVRDTLMEntity();
             ////////////////////////////////////////////////////////////////
             /// 
-            ZZHDKeyLib ZZHDKeyLib = new ZZHDKeyLib();
-            ZZHDKeyLib.Trans = Trans; 
+            ZZHDKeyLib objZZHDKeyLib = new ZZHDKeyLib();
+            objZZHDKeyLib.Trans = Trans; 
             /// 
-            ZZHDKeyLib.LNK_COLUMN("IV_NO",_Entity.IV_NO);
-            ZZHDKeyLib.LNK_COLUMN_VALUE = _Entity.IV_NO;
-            ZZHDKeyLib.PREFIX_CODE = "UID02806B";
-            ZZHDKeyLib.getSerial("IVRDTLM");
-            int ZZLAST_NO   = ZZHDKeyLib.LAST_NO;
-            _Entity.IV_DT   = ZZHDKeyLib.DT_NO;
+            objZZHDKeyLib.LNK_COLUMN("IV_NO",_Entity.IV_NO);
+            objZZHDKeyLib.LNK_COLUMN_VALUE = _Entity.IV_NO;
+            objZZHDKeyLib.PREFIX_CODE = "UID02806B";
+            objZZHDKeyLib.getSerial("IVRDTLM");
+            int ZZLAST_NO   = objZZHDKeyLib.LAST_NO;
+            _Entity.IV_DT   = objZZHDKeyLib.DT_NO;
             ////////////////////////////////////////////////////////////////
             objEntity.IV_DT    = _Entity.IV_DT;
             /// 
